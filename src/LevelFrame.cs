@@ -67,7 +67,7 @@ public class LevelFrame : Frame
     /// Shows the mask and turns off input right away. After time seconds it opens the result node
     /// with "cg" on a pass or "sb" on a loss.
     /// </summary>
-    public void OverFrame(bool pass, float time = 1f, bool isCollect = false)
+    public void OverFrame(bool pass = true, float time = 1f, bool isCollect = false)
     {
         mask.SetActive(true);
         GameController.Instance.isInput = false;
@@ -80,7 +80,7 @@ public class LevelFrame : Frame
     /// <summary>
     /// Tweens from the current x to the next stop over moveTime seconds, then calls moveAction.
     /// </summary>
-    public void MoveBack(bool isLeft)
+    public void MoveBack(bool isLeft = false)
     {
         if (!isMove)
         {
