@@ -68,6 +68,11 @@ public class Level_3 : LevelFrame
             ClickGoBtn();
         };
 
+        UGUIEventListener.Get(kgBtn).onClick = (go) =>
+        {
+            kgBtn.SetActive(false);
+        };
+
         UGUIEventListener.Get(kxtDJ).onClick = (go) =>
         {
             MenuFrame.Instance.AddGoods(kxtDJ, UseGoods);

@@ -86,6 +86,8 @@ public class MenuGoodsItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
     {
         if (call == null && GoodsData != null)
         {
+            if (GoodsData.IsShow)
+                NodeManager.OpenNode<ShowNode>(null, true, true).SetIcon(GoodsData.ShowUrl);
         }
     }
 

@@ -79,7 +79,7 @@ public class OverNode : Node
             TipManager.Instance.OpenTip(TipType.ChooseTip, "The End", 0, () => { FrameManager.Instance.OpenFrame<MainFrame>(false); });
             return;
         }
-        FrameManager.Instance.OpenFrame(UtilPath.frameLv + levelIndex);
+        FrameManager.Instance.OpenFrame(UtilPath.frameLv + levelIndex, true);
     }
 
     public override void Close(bool isOpenLast = false)

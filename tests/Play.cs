@@ -35,6 +35,7 @@ static class Play
     /// <summary>Opens level n from the level select, passing the levels before it first.</summary>
     public static void OpenLevel(int n)
     {
+        Start();
         for (int i = 1; i < n; i++)
             Singleton<DataManage>.Instance.SetSelectLevelData(new LevelData { id = i, isPass = true });
         Start(keepData: true);
