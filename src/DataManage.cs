@@ -71,8 +71,8 @@ public class DataManage : Singleton<DataManage>
     public void SetSelectLevelData(LevelData select)
     {
         LevelData levelData = levelDataList.Find(p => p.id == select.id);
-        levelData.isPass = select.isPass;
-        levelData.hint = select.hint;
+        levelData.isPass = levelData.isPass || select.isPass;
+        levelData.hint = levelData.hint || select.hint;
         JsonData jsonData = JsonMapper.ToJson(levelDataList);
         MiscUtils.CreateTextFile(UtilPath.levelConfigPath, jsonData.ToString());
 

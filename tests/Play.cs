@@ -32,6 +32,17 @@ static class Play
 
     public static string Show() => Host.Show();
 
+    /// <summary>What the game prints (Debug.Log, OpenURL) while the commands run.</summary>
+    public static string Printed(params string[] commands)
+    {
+        var printed = new StringWriter();
+        var console = System.Console.Out;
+        System.Console.SetOut(printed);
+        try { Do(commands); }
+        finally { System.Console.SetOut(console); }
+        return printed.ToString();
+    }
+
     /// <summary>Opens level n from the level select, passing the levels before it first.</summary>
     public static void OpenLevel(int n)
     {
