@@ -3,19 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Loads the data tables, views and art under Resources.
 /// </summary>
-public class ResourcesManager
+public class ResourcesManager : Singleton<ResourcesManager>
 {
-    static ResourcesManager instance;
-    public static ResourcesManager Instance
-    {
-        get
-        {
-            if (instance == null)
-                instance = new ResourcesManager();
-            return instance;
-        }
-    }
-
     /// <summary>
     /// The text of the table Data/name, or string.Empty when there is none.
     /// </summary>

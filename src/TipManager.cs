@@ -4,19 +4,8 @@ using UnityEngine.UI;
 /// <summary>
 /// Shows a message over everything; its button closes it and runs the callback.
 /// </summary>
-public class TipManager
+public class TipManager : Singleton<TipManager>
 {
-    static TipManager instance;
-    public static TipManager Instance
-    {
-        get
-        {
-            if (instance == null)
-                instance = new TipManager();
-            return instance;
-        }
-    }
-
     /// <summary>
     /// time 0 keeps the tip until its button is tapped.
     /// </summary>
