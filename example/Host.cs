@@ -21,6 +21,7 @@ public static class Host
     public static void Start(string dataPath, SystemLanguage language, int width = 750, int height = 1334)
     {
         PlayerLoop.Reset();
+        BannerView.all.Clear();
         Application.persistentDataPath = dataPath;
         Application.systemLanguage = language;
         Screen.width = width;

@@ -54,7 +54,9 @@ namespace UnityEngine.EventSystems
         {
             var go = GetEventHandler<T>(root);
             if (go != null)
-                foreach (var h in go.components.OfType<T>().ToList()) handler(h);
+                foreach (var h in go.components.OfType<T>().ToList())
+                    try { handler(h); }
+                    catch (Exception e) { PlayerLoop.Log(e); }
             return go;
         }
     }

@@ -2,7 +2,7 @@ using Xunit;
 
 public class ResultTests
 {
-    static void WinLevel7() => Play.Do("tap pzDJ", "tap trueBtn", "drag Item0 mz1", "wait 2");
+    static void WinLevel7() => Play.Do("tap pzDJ", "tap trueBtn", "drag Item0 mz1", "wait 2.1");
 
     [Fact]
     public void AWinOpensOverNodeAfterItsDelayKeepsInputOffUntilItsAnimationEndsAndIsSaved()

@@ -1,0 +1,52 @@
+using Xunit;
+
+public class Levels6To10Tests
+{
+    static void Won(int n)
+    {
+        Assert.Contains("icon [cg]", Play.Show());
+        Assert.True(Singleton<DataManage>.Instance.levelDataList[n - 1].isPass);
+    }
+
+    [Fact]
+    public void Level6_HsItemOnHimThenGoWins()
+    {
+        Play.OpenLevel(6);
+        Play.Do("tap hsDJ", "tap trueBtn", "drag Item0 mzZone", "tap goBtn", "wait 5");
+        Won(6);
+    }
+
+    [Fact]
+    public void Level7_PzItemOnThePairWins()
+    {
+        Play.OpenLevel(7);
+        Play.Do("tap pzDJ", "tap trueBtn", "drag Item0 mz1", "wait 3");
+        Won(7);
+    }
+
+    [Fact]
+    public void Level8_BothItemsInTimeWin()
+    {
+        Play.OpenLevel(8);
+        Play.Do("tap mtDJ", "tap trueBtn", "drag Item0 jiaoqi", "tap mmDJ", "tap trueBtn", "wait 3", "drag Item1 mz_tang", "wait 7");
+        Won(8);
+    }
+
+    [Fact]
+    public void Level9_YfItemOnHerWins()
+    {
+        Play.OpenLevel(9);
+        Play.Do("tap yfDJ", "tap trueBtn", "drag Item0 mz", "wait 3");
+        Won(9);
+    }
+
+    [Fact]
+    public void Level10_DodgingToTheEndWins()
+    {
+        Play.OpenLevel(10);
+        // Lanes free when the cars pass: -220, 220, not 0, 0, -220; then the end arrives.
+        Play.Do("wait 1.5", "swipe sliderUnits down", "wait 3", "swipe sliderUnits up", "swipe sliderUnits up",
+            "wait 4", "swipe sliderUnits down", "wait 2", "swipe sliderUnits down", "wait 7");
+        Won(10);
+    }
+}
