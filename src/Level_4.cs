@@ -104,6 +104,7 @@ public class Level_4 : LevelFrame
         }
         else if (caDj.name == goodsName)
         {
+            SetTimeout.remove(MzFaDouAnim);
             mz_caAnim.PlayAnim();
         }
     }

@@ -1,0 +1,58 @@
+using Xunit;
+
+public class Levels1To5Tests
+{
+    static bool Passed(int n) => Singleton<DataManage>.Instance.levelDataList[n - 1].isPass;
+
+    [Fact]
+    public void Level1_YdfOnHerWithXgTakenWalksToTheWin()
+    {
+        Play.OpenLevel(1);
+        Play.Do("wait 1.2", "tap xgDJ", "tap trueBtn", "tap ydfDJ", "tap trueBtn", "drag Item1 sw_mz1");
+        Assert.Contains("sw_ydf1", Play.Show());
+        Play.Do("tap goBtn", "wait 4");
+        Assert.Contains("icon [cg]", Play.Show());
+        Assert.True(Passed(1));
+    }
+
+    [Fact]
+    public void Level2_WsnStillThereAfterNineSecondsLoses()
+    {
+        // Hiding wsn after jcAnim is the clip's (art): the blank clip leaves it, so the run loses.
+        Play.OpenLevel(2);
+        Play.Do("wait 2", "tap sw_bz", "tap wsnAnim", "tap goBtn", "wait 12");
+        var screen = Play.Show();
+        Assert.Contains("gzAnim1", screen);
+        Assert.Contains("icon [sb]", screen);
+    }
+
+    [Fact]
+    public void Level3_BirdLeftToLandLoses()
+    {
+        // Stopping the flight (nsAnim) is the clip's (art); with the switch off, go sends the bird.
+        Play.OpenLevel(3);
+        Play.Do("tap kxtDJ", "tap trueBtn", "drag Item0 niao", "tap kgBtn", "tap goBtn", "wait 4");
+        var screen = Play.Show();
+        Assert.Contains("zj_ns", screen);
+        Assert.Contains("icon [sb]", screen);
+    }
+
+    [Fact]
+    public void Level4_CaOnHerBeforeTwentySecondsWins()
+    {
+        Play.OpenLevel(4);
+        Play.Do("tap caDj", "tap trueBtn", "drag Item0 mz_fadou", "wait 3");
+        Assert.Contains("icon [cg]", Play.Show());
+        Assert.True(Passed(4));
+    }
+
+    [Fact]
+    public void Level5_DodgingToTheEndWins()
+    {
+        Play.OpenLevel(5);
+        string L = "swipe sliderUnits left", R = "swipe sliderUnits right";
+        Play.Do("wait 2.2", L, "wait 4", R, R, "wait 3.8", L, L, "wait 1.8", R, "wait 1.2", R, "wait 10");
+        Assert.Contains("icon [cg]", Play.Show());
+        Assert.True(Passed(5));
+    }
+}
