@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays its object's Animator clip. onEndPlayEvent runs once when the clip ends; onWinEvent and
-/// onLoseEvent run from the clip's own animation events (WinEvent, LoseEvent).
+/// Plays its object's Animator clip, which also plays from the start whenever the object is shown.
+/// onEndPlayEvent runs once each time the clip ends; onWinEvent and onLoseEvent run from the clip's
+/// own animation events (WinEvent, LoseEvent).
 /// </summary>
 public class MyAnimEvent : MonoBehaviour
 {
@@ -20,6 +21,12 @@ public class MyAnimEvent : MonoBehaviour
         gameObject.SetActive(true);
         Animator anim = GameTool.GetCom<Animator>(gameObject);
         anim.Play(anim.GetCurrentAnimatorStateInfo(0).shortNameHash, 0, 0);
+        isPlaying = true;
+    }
+
+    void OnEnable()
+    {
+        GameTool.GetCom<Animator>(gameObject);
         isPlaying = true;
     }
 
