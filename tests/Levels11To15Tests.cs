@@ -2,18 +2,12 @@ using Xunit;
 
 public class Levels11To15Tests
 {
-    static void AssertWon(int level)
-    {
-        Assert.Contains("icon [cg]", Play.Show());
-        Assert.True(Singleton<DataManage>.Instance.levelDataList[level - 1].isPass);
-    }
-
     [Fact]
     public void Level11_UsingOneItemAndKeepingTheOtherWins()
     {
         Play.OpenLevel(11);
         Play.Do("tap dzDJ", "tap trueBtn", "tap xmbDJ", "tap trueBtn", "drag Item1 xmbCanvas", "tap goBtn", "wait 3.5");
-        AssertWon(11);
+        Play.AssertWon(11);
     }
 
     [Fact]
@@ -21,7 +15,7 @@ public class Levels11To15Tests
     {
         Play.OpenLevel(12);
         Play.Do("tap zfDJ", "tap trueBtn", "drag Item0 yt_kjAnim", "wait 2.5");
-        AssertWon(12);
+        Play.AssertWon(12);
     }
 
     [Fact]
@@ -30,7 +24,7 @@ public class Levels11To15Tests
         Play.OpenLevel(13);
         Assert.Contains("banner [en_4]", Play.Show());
         Play.Do("tap leftBtn", "wait 1.1", "tap rightBtn", "wait 1.1", "tap leftBtn", "wait 2.5");
-        AssertWon(13);
+        Play.AssertWon(13);
     }
 
     // The win needs mao_xx hidden, which only mao_ls's clip (art) would do: the machine loses.
@@ -47,6 +41,6 @@ public class Levels11To15Tests
     {
         Play.OpenLevel(15);
         Play.Do("tap yjDJ", "tap trueBtn", "drag Item0 yt_run", "wait 8.5");
-        AssertWon(15);
+        Play.AssertWon(15);
     }
 }

@@ -2,12 +2,6 @@ using Xunit;
 
 public class Levels16To20Tests
 {
-    static void AssertWon(int level)
-    {
-        Assert.Contains("icon [cg]", Play.Show());
-        Assert.True(Singleton<DataManage>.Instance.levelDataList[level - 1].isPass);
-    }
-
     [Fact]
     public void Level16_PausingOnceSlimWins()
     {
@@ -17,7 +11,7 @@ public class Levels16To20Tests
         Assert.Contains("shouAnim", Play.Show());
         Play.Do("wait 3.5");
         Assert.Contains("shou_cg", Play.Show());
-        AssertWon(16);
+        Play.AssertWon(16);
     }
 
     [Fact]
@@ -27,7 +21,7 @@ public class Levels16To20Tests
         Play.Do("wait 2.2", "tap caoDJ", "tap trueBtn", "drag Item0 yangtuo", "wait 1.2", "tap yangtuo", "wait 1.2", "tap trueBtn",
             "tap myzDJ", "tap trueBtn", "drag Item1 mz_yt", "drag Item2 mz_yt", "wait 1.2", "tap trueBtn", "drag Item3 mz_yt", "wait 1.5");
         Assert.Contains("mz_my", Play.Show());
-        AssertWon(17);
+        Play.AssertWon(17);
     }
 
     [Fact]
@@ -39,7 +33,7 @@ public class Levels16To20Tests
             Play.Do(Play.Show().Contains(" food\n") ? "drag mzPlay food" : "wait 0.1", "wait 0.2");
         Play.Do("swipe mzPlay right", "swipe mzPlay right", "wait 6.5");
         Assert.Contains("mz_sl", Play.Show());
-        AssertWon(18);
+        Play.AssertWon(18);
     }
 
     [Fact]
@@ -59,6 +53,6 @@ public class Levels16To20Tests
         Play.OpenLevel(20);
         Play.Do("wait 3.2", "tap kgBtn", "tap clBtn", "tap xzDJ", "tap trueBtn", "tap goBtn", "wait 17.5");
         Assert.Contains("mz_cg", Play.Show());
-        AssertWon(20);
+        Play.AssertWon(20);
     }
 }

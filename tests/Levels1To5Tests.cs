@@ -2,8 +2,6 @@ using Xunit;
 
 public class Levels1To5Tests
 {
-    static bool Passed(int n) => Singleton<DataManage>.Instance.levelDataList[n - 1].isPass;
-
     [Fact]
     public void Level1_YdfOnHerWithXgTakenWalksToTheWin()
     {
@@ -11,8 +9,7 @@ public class Levels1To5Tests
         Play.Do("wait 1.2", "tap xgDJ", "tap trueBtn", "tap ydfDJ", "tap trueBtn", "drag Item1 sw_mz1");
         Assert.Contains("sw_ydf1", Play.Show());
         Play.Do("tap goBtn", "wait 4");
-        Assert.Contains("icon [cg]", Play.Show());
-        Assert.True(Passed(1));
+        Play.AssertWon(1);
     }
 
     [Fact]
@@ -42,8 +39,7 @@ public class Levels1To5Tests
     {
         Play.OpenLevel(4);
         Play.Do("tap caDj", "tap trueBtn", "drag Item0 mz_fadou", "wait 3");
-        Assert.Contains("icon [cg]", Play.Show());
-        Assert.True(Passed(4));
+        Play.AssertWon(4);
     }
 
     [Fact]
@@ -52,7 +48,6 @@ public class Levels1To5Tests
         Play.OpenLevel(5);
         string L = "swipe sliderUnits left", R = "swipe sliderUnits right";
         Play.Do("wait 2.2", L, "wait 4", R, R, "wait 3.8", L, L, "wait 1.8", R, "wait 1.2", R, "wait 10");
-        Assert.Contains("icon [cg]", Play.Show());
-        Assert.True(Passed(5));
+        Play.AssertWon(5);
     }
 }

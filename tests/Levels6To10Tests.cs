@@ -2,18 +2,12 @@ using Xunit;
 
 public class Levels6To10Tests
 {
-    static void Won(int n)
-    {
-        Assert.Contains("icon [cg]", Play.Show());
-        Assert.True(Singleton<DataManage>.Instance.levelDataList[n - 1].isPass);
-    }
-
     [Fact]
     public void Level6_HsItemOnHimThenGoWins()
     {
         Play.OpenLevel(6);
         Play.Do("tap hsDJ", "tap trueBtn", "drag Item0 mzZone", "tap goBtn", "wait 5");
-        Won(6);
+        Play.AssertWon(6);
     }
 
     [Fact]
@@ -21,7 +15,7 @@ public class Levels6To10Tests
     {
         Play.OpenLevel(7);
         Play.Do("tap pzDJ", "tap trueBtn", "drag Item0 mz1", "wait 3");
-        Won(7);
+        Play.AssertWon(7);
     }
 
     [Fact]
@@ -29,7 +23,7 @@ public class Levels6To10Tests
     {
         Play.OpenLevel(8);
         Play.Do("tap mtDJ", "tap trueBtn", "drag Item0 jiaoqi", "tap mmDJ", "tap trueBtn", "wait 3", "drag Item1 mz_tang", "wait 7");
-        Won(8);
+        Play.AssertWon(8);
     }
 
     [Fact]
@@ -37,7 +31,7 @@ public class Levels6To10Tests
     {
         Play.OpenLevel(9);
         Play.Do("tap yfDJ", "tap trueBtn", "drag Item0 mz", "wait 3");
-        Won(9);
+        Play.AssertWon(9);
     }
 
     [Fact]
@@ -47,6 +41,6 @@ public class Levels6To10Tests
         // Lanes free when the cars pass: -220, 220, not 0, 0, -220; then the end arrives.
         Play.Do("wait 1.5", "swipe sliderUnits down", "wait 3", "swipe sliderUnits up", "swipe sliderUnits up",
             "wait 4", "swipe sliderUnits down", "wait 2", "swipe sliderUnits down", "wait 7");
-        Won(10);
+        Play.AssertWon(10);
     }
 }

@@ -32,6 +32,13 @@ static class Play
 
     public static string Show() => Host.Show();
 
+    /// <summary>The result screen shows the win and the level is saved as passed.</summary>
+    public static void AssertWon(int level)
+    {
+        Assert.Contains("icon [cg]", Show());
+        Assert.True(Singleton<DataManage>.Instance.levelDataList[level - 1].isPass);
+    }
+
     /// <summary>What the game prints (Debug.Log, OpenURL) while the commands run.</summary>
     public static string Printed(params string[] commands)
     {
