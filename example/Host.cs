@@ -88,7 +88,8 @@ public static class Host
 
     /// <summary>
     /// The shown objects under the canvas, a line each and indented under their parents, with their
-    /// texts, sprites and values; then the ads and sounds playing.
+    /// texts, sprites and values (and where on the canvas for what can collide); then the ads and sounds
+    /// playing.
     /// </summary>
     public static string Show()
     {
@@ -103,6 +104,7 @@ public static class Host
             if (go.GetComponent<Toggle>() is Toggle toggle) line += toggle.isOn ? " (on)" : " (off)";
             if (go.GetComponent<Slider>() is Slider slider) line += " =" + slider.value;
             if (go.GetComponent<RadioButton>() is RadioButton radio) line += radio.isTrue ? " (on)" : " (off)";
+            if (go.GetComponent<Collider2D>() != null) line += " at " + (Vector2)canvas.transform.InverseTransformPoint(go.transform.position);
             lines.Add(line);
         }
         foreach (var ad in BannerView.all.Where(a => a.IsShown)) lines.Add("ad shown: " + ad.AdUnitId);

@@ -30,7 +30,7 @@ public class Levels16To20Tests
         Play.OpenLevel(18);
         UnityEngine.Random.InitState(18);
         for (int i = 0; i < 300 && !Play.Show().Contains("[yiban]"); i++)
-            Play.Do(Play.Show().Contains(" food\n") ? "drag mzPlay food" : "wait 0.1", "wait 0.2");
+            Play.Do(Play.Show().Contains(" food at") ? "drag mzPlay food" : "wait 0.1", "wait 0.2");
         Play.Do("swipe mzPlay right", "swipe mzPlay right", "wait 6.5");
         Assert.Contains("mz_sl", Play.Show());
         Play.AssertWon(18);
