@@ -99,8 +99,8 @@ public static class Host
             int depth = PathOf(go).Count(c => c == '/') - 1;
             string line = new string(' ', depth * 2) + go.name;
             if (go.GetComponent<Text>() is Text text) line += " \"" + text.text + "\"";
-            if (go.GetComponent<Image>() is Image image && image.sprite != null) line += " [" + image.sprite.name + "]";
-            if (go.GetComponent<Image>() is Image grey && grey.color.r < 1) line += " (grey)";
+            if (go.GetComponent<Image>() is Image image)
+                line += (image.sprite != null ? " [" + image.sprite.name + "]" : "") + (image.color.r < 1 ? " (grey)" : "");
             if (go.GetComponent<Toggle>() is Toggle toggle) line += toggle.isOn ? " (on)" : " (off)";
             if (go.GetComponent<Slider>() is Slider slider) line += " =" + slider.value;
             if (go.GetComponent<RadioButton>() is RadioButton radio) line += radio.isTrue ? " (on)" : " (off)";
