@@ -168,13 +168,12 @@ namespace UnityEngine
         public Vector2 offsetMin => parent == null ? Vector2.zero : (Vector2)localPosition - sizeDelta / 2;
         public Vector2 offsetMax => parent == null ? sizeDelta : (Vector2)localPosition + sizeDelta / 2;
         /// <summary>The screen rectangle it covers.</summary>
-        public Rect worldRect
+        public Rect worldRect => WorldRect(sizeDelta);
+        /// <summary>The screen rectangle of that size centred on it, under its scale.</summary>
+        internal Rect WorldRect(Vector2 size)
         {
-            get
-            {
-                Vector3 p = position, s = lossyScale;
-                return new Rect(p.x - sizeDelta.x * s.x / 2, p.y - sizeDelta.y * s.y / 2, sizeDelta.x * s.x, sizeDelta.y * s.y);
-            }
+            Vector3 p = position, s = lossyScale;
+            return new Rect(p.x - size.x * s.x / 2, p.y - size.y * s.y / 2, size.x * s.x, size.y * s.y);
         }
     }
 
@@ -196,9 +195,7 @@ namespace UnityEngine
             get
             {
                 var rt = (RectTransform)transform;
-                if (size.x == 0 && size.y == 0) return rt.worldRect;
-                Vector3 p = rt.position, s = rt.lossyScale;
-                return new Rect(p.x - size.x * s.x / 2, p.y - size.y * s.y / 2, size.x * s.x, size.y * s.y);
+                return rt.WorldRect(size.x == 0 && size.y == 0 ? rt.sizeDelta : size);
             }
         }
     }
