@@ -42,9 +42,7 @@ public class Levels16To20Tests
         // Hiding mao after mao_lsAnim is the clip's (art): the blank clip leaves it, so the cat catches her.
         Play.OpenLevel(19);
         Play.Do("wait 2.2", "tap laoshu", "tap ytDJ", "tap trueBtn", "drag Item0 ufo", "tap goBtn", "wait 6.5");
-        var screen = Play.Show();
-        Assert.Contains("mao_mzAnim", screen);
-        Assert.Contains("icon [sb]", screen);
+        Play.AssertLost("mao_mzAnim");
     }
 
     [Fact]

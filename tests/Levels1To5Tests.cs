@@ -18,9 +18,7 @@ public class Levels1To5Tests
         // Hiding wsn after jcAnim is the clip's (art): the blank clip leaves it, so the run loses.
         Play.OpenLevel(2);
         Play.Do("wait 2", "tap sw_bz", "tap wsnAnim", "tap goBtn", "wait 12");
-        var screen = Play.Show();
-        Assert.Contains("gzAnim1", screen);
-        Assert.Contains("icon [sb]", screen);
+        Play.AssertLost("gzAnim1");
     }
 
     [Fact]
@@ -29,9 +27,7 @@ public class Levels1To5Tests
         // Stopping the flight (nsAnim) is the clip's (art); with the switch off, go sends the bird.
         Play.OpenLevel(3);
         Play.Do("tap kxtDJ", "tap trueBtn", "drag Item0 niao", "tap kgBtn", "tap goBtn", "wait 4");
-        var screen = Play.Show();
-        Assert.Contains("zj_ns", screen);
-        Assert.Contains("icon [sb]", screen);
+        Play.AssertLost("zj_ns");
     }
 
     [Fact]

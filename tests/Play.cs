@@ -39,6 +39,14 @@ static class Play
         Assert.True(Singleton<DataManage>.Instance.levelDataList[level - 1].isPass);
     }
 
+    /// <summary>The result screen shows the loss, with what led to it still shown.</summary>
+    public static void AssertLost(string shown)
+    {
+        var screen = Show();
+        Assert.Contains(shown, screen);
+        Assert.Contains("icon [sb]", screen);
+    }
+
     /// <summary>What the game prints (Debug.Log, OpenURL) while the commands run.</summary>
     public static string Printed(params string[] commands)
     {
