@@ -14,7 +14,7 @@ public class LTLocalization
     {
         if (table == null)
             table = JsonMapper.ToObject(ResourcesManager.Instance.GetJson("Language"));
-        string text = table.TryGetString(key) == null ? null : table[key].TryGetString(GameController.Instance.gameLanguage);
+        string text = table.ContainsKey(key) ? table[key].TryGetString(GameController.Instance.gameLanguage) : null;
         return text ?? key;
     }
 }
