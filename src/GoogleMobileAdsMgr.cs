@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using GoogleMobileAds;
 using GoogleMobileAds.Api;
@@ -39,7 +40,7 @@ public class GoogleMobileAdsMgr:MonoBehaviour {
 	/// <summary>
 	/// 回到主线程多线程
 	/// </summary>
-	private Queue<Action> callbackQueue = new Queue<Action>();
+	private ConcurrentQueue<Action> callbackQueue = new ConcurrentQueue<Action>();
 
 	void Awake(){
 		Instance = this;
@@ -66,8 +67,8 @@ public class GoogleMobileAdsMgr:MonoBehaviour {
 	/// Invoke, CancelInvoke and view calls run here on the next frame.
 	/// </summary>
 	void Update(){
-		while (callbackQueue.Count > 0) {
-			Action action = callbackQueue.Dequeue ();
+		Action action;
+		while (callbackQueue.TryDequeue (out action)) {
 			action ();
 		}
 	}
