@@ -49,6 +49,7 @@ public class Level_13 : LevelFrame
         // means every round is done and the level is won.
         if (leftFansList.Count > 0)
         {
+            isChoose = true;
             if (leftFansList[0].isFan)
                 CurFans = leftFansList[0];
             else
@@ -62,11 +63,15 @@ public class Level_13 : LevelFrame
     }
 
     /// <summary>
-    /// This assumes both lists are non-empty. It is reached only through the buttons, which are
-    /// cleared on a timeout.
+    /// Takes one choice a round: further presses are ignored until the next round starts in
+    /// WoShouAnimEnd, and the buttons are cleared on a timeout.
     /// </summary>
     void SelectLeftRight(bool isOn)
     {
+        if (!isChoose)
+            return;
+        isChoose = false;
+
         Level_13fsPlay fsPlay;
 
         if (isOn)
@@ -79,9 +84,9 @@ public class Level_13 : LevelFrame
 
         if (fsPlay.isFan)
         {
-            // The Y angle of -180 mirrors the animation toward the left side and 0 faces it right.
-            // X and Z are passed as quaternion components, not as Euler angles.
-            mz_wsAnim.transform.localRotation = Quaternion.Euler(new Vector3(mz_wsAnim.transform.localRotation.x, isOn ? -180 : 0, mz_wsAnim.transform.localRotation.z));
+            // The Y angle of -180 mirrors the animation toward the left side and 0 faces it right;
+            // X and Z keep the object's own tilt.
+            mz_wsAnim.transform.localRotation = Quaternion.Euler(new Vector3(mz_wsAnim.transform.localEulerAngles.x, isOn ? -180 : 0, mz_wsAnim.transform.localEulerAngles.z));
             mz_wsAnim.PlayAnim();
 
             if (isOn)
@@ -91,7 +96,7 @@ public class Level_13 : LevelFrame
         }
         else
         {
-            mz_wsnAnim.transform.localRotation = Quaternion.Euler(new Vector3(mz_wsAnim.transform.localRotation.x, isOn ? -180 : 0, mz_wsAnim.transform.localRotation.z));
+            mz_wsnAnim.transform.localRotation = Quaternion.Euler(new Vector3(mz_wsnAnim.transform.localEulerAngles.x, isOn ? -180 : 0, mz_wsnAnim.transform.localEulerAngles.z));
             mz_wsnAnim.PlayAnim();
 
             if (isOn)
@@ -152,6 +157,8 @@ public class Level_13 : LevelFrame
 
     public List<Level_13fsPlay> leftFansList;
     public List<Level_13fsPlay> rightFansList;
+
+    bool isChoose = true;
 
     Level_13fsPlay curFans;
     Level_13fsPlay CurFans

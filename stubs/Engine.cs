@@ -119,6 +119,7 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
         public Quaternion localRotation = Quaternion.identity;
+        public Vector3 localEulerAngles => localRotation.eulerAngles;
 
         public Transform parent { get => parentTransform; set => SetParent(value); }
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();

@@ -50,6 +50,19 @@ namespace UnityEngine
             return new Quaternion((float)(cy * sx * cz + sy * cx * sz), (float)(sy * cx * cz - cy * sx * sz),
                 (float)(cy * cx * sz - sy * sx * cz), (float)(cy * cx * cz + sy * sx * sz));
         }
+
+        /// <summary>The Euler angles in degrees, 0 to 360, that Euler turns into this rotation.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                double d = 180 / Math.PI;
+                double ex = Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1)) * d;
+                double ey = Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y)) * d;
+                double ez = Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z)) * d;
+                return new Vector3((float)((ex + 360) % 360), (float)((ey + 360) % 360), (float)((ez + 360) % 360));
+            }
+        }
     }
 
     public struct Color

@@ -23,7 +23,8 @@ public class Levels11To15Tests
     {
         Play.OpenLevel(13);
         Assert.Contains("banner [en_4]", Play.Show());
-        Play.Do("tap leftBtn", "wait 1.1", "tap rightBtn", "wait 1.1", "tap leftBtn", "wait 2.5");
+        // A second press while the handshake plays is ignored, not taken as the next round's choice.
+        Play.Do("tap leftBtn", "tap leftBtn", "wait 1.1", "tap rightBtn", "wait 1.1", "tap leftBtn", "wait 2.5");
         Play.AssertWon(13);
     }
 
