@@ -70,12 +70,12 @@ public class Level_5 : LevelFrame
             mao_runAnim.PlayAnim();
         };
 
-        // Called on any collision: hides the swipe control and stops both maps so scrolling
-        // freezes during the loss animation.
+        // Called on any collision: hides the swipe control and stops all three maps so scrolling
+        // freezes during the loss animation and the final map cannot arrive.
         mzPlay.call = () =>
         {
             sliderUnits.gameObject.SetActive(false);
-            moveMap.isPlaying = moveMap1.isPlaying = false;
+            wtMap.isPlaying = moveMap.isPlaying = moveMap1.isPlaying = false;
         };
 
         // After the intro run, swipe input is wired up and scrolling starts.
