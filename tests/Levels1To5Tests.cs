@@ -33,8 +33,9 @@ public class Levels1To5Tests
     [Fact]
     public void Level4_CaOnHerBeforeTwentySecondsWins()
     {
+        // Used just before the loss timer, which must not fire after the win.
         Play.OpenLevel(4);
-        Play.Do("tap caDj", "tap trueBtn", "drag Item0 mz_fadou", "wait 3");
+        Play.Do("wait 18", "tap caDj", "tap trueBtn", "drag Item0 mz_fadou", "wait 5");
         Play.AssertWon(4);
     }
 
