@@ -89,7 +89,7 @@ public class GameController : MonoBehaviour
         Application.OpenURL(UtilPath.androidOtherURL + androidName[index]);
     }
 
-    public void MoerGame()
+    public void MoreGame()
     {
         Application.OpenURL(UtilPath.androidMoreURL); 
     }

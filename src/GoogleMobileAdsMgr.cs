@@ -131,11 +131,11 @@ public class GoogleMobileAdsMgr:MonoBehaviour {
 		// Screen width in dp (pixels / dpi * 160). Example: 1080 px at 480 dpi gives 360, so
 		// Banner; 1536 px at 320 dpi gives 768, so Leaderboard. If Screen.dpi reports 0, the float
 		// result is infinity and Leaderboard is chosen.
-		float height = Screen.width / Screen.dpi * 160;
+		float width = Screen.width / Screen.dpi * 160;
 		AdSize size;
-		if (height >= 728) {
+		if (width >= 728) {
 			size = AdSize.Leaderboard; // 728x90
-		} else if (height >= 468) {
+		} else if (width >= 468) {
 			size = AdSize.IABBanner; // 468x60
 		} else {
 			size = AdSize.Banner; // 320x50

@@ -116,7 +116,7 @@ public class Level_13 : LevelFrame
     /// Called when a round's timer fires. Both buttons are disabled so no further choice can follow
     /// the loss.
     /// </summary>
-    public void Nohandshake(Level_13fsPlay fsPlay)
+    public void NoHandshake(Level_13fsPlay fsPlay)
     {
         UGUIEventListener.Get(leftBtn).onClick = null;
 

@@ -21,7 +21,7 @@ public class Level_13fsPlay : MonoBehaviour
 
     void LevelNoHandshake()
     {
-        level.Nohandshake(this);
+        level.NoHandshake(this);
     }
 
     public void RemoveTimer()

@@ -32,13 +32,13 @@ public class Level_18mzPlay : MonoBehaviour
     /// </summary>
     void DragPlay(GameObject go, UnityEngine.EventSystems.PointerEventData eventData)
     {
-        Vector2 position = new Vector2();
-        Camera mousePosition = GameController.Instance.mainCamera;
+        Vector2 position;
+        Camera uiCamera = GameController.Instance.mainCamera;
 
         RectTransform rect = FrameManager.Instance.canvas.transform as RectTransform;
         // Converts the pointer into the canvas's local space; when the point cannot be mapped, the
         // drag event is ignored.
-        if (RectTransformUtility.ScreenPointToLocalPointInRectangle(rect, eventData.position, mousePosition, out position))
+        if (RectTransformUtility.ScreenPointToLocalPointInRectangle(rect, eventData.position, uiCamera, out position))
         {
             RectTransform tr = playImage.rectTransform;
             //限定x位置范围

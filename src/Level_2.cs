@@ -104,14 +104,14 @@ public class Level_2 : LevelFrame
 
         MenuFrame.Instance.moveBtnPanel.ShowHide(false);
         UGUIEventListener.Get(wsnAnim.gameObject).onClick = null;
-        SetTimeout.add(9, Meetwsn, true);
+        SetTimeout.add(9, MeetWsn, true);
     }
 
     /// <summary>
     /// Fires 9 seconds after the go button; the loss happens only if the wsn object is still
     /// visible.
     /// </summary>
-    void Meetwsn()
+    void MeetWsn()
     {
         if (wsnAnim.gameObject.activeSelf)
         {
@@ -134,7 +134,7 @@ public class Level_2 : LevelFrame
             CurState = mz_bz;
             AudioManager.Instance.PlayTempSound(AudioSoundType.girl_e);
             gzAnim.PlayAnim();
-            SetTimeout.remove(Meetwsn);
+            SetTimeout.remove(MeetWsn);
         }
         else
         {
@@ -158,6 +158,6 @@ public class Level_2 : LevelFrame
     public override void Close()
     {
         base.Close();
-        SetTimeout.remove(Meetwsn);
+        SetTimeout.remove(MeetWsn);
     }
 }

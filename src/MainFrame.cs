@@ -58,9 +58,9 @@ public class MainFrame : Frame
     {
     }
 
-    void ClickMoerGame()
+    void ClickMoreGame()
     {
-        GameController.Instance.MoerGame();
+        GameController.Instance.MoreGame();
     }
 
     void ClickStart()
@@ -86,10 +86,10 @@ public class MainFrame : Frame
         AudioManager.Instance.MuteAllSound(isOn);
     }
 
-    void ShowHideBtn(bool bo)
+    void ShowHideBtn(bool isShow)
     {
-        audioBtn.gameObject.SetActive(bo);
-        startBtn.gameObject.SetActive(bo);
-        dianZanBtn.gameObject.SetActive(bo);
+        audioBtn.gameObject.SetActive(isShow);
+        startBtn.gameObject.SetActive(isShow);
+        dianZanBtn.gameObject.SetActive(isShow);
     }
 }

@@ -8,7 +8,7 @@ public class MainSelectLevelItem : MonoBehaviour, IPointerClickHandler
     public GameObject pass;
     public GameObject pass_se;
     private LevelData levelData;
-    private MainSelectPanel grid;
+    private MainSelectPanel panel;
     /// <summary>
     /// Items start selectable and are only locked by SetState; they are never unlocked again here.
     /// </summary>
@@ -18,7 +18,7 @@ public class MainSelectLevelItem : MonoBehaviour, IPointerClickHandler
 
     public void Init(LevelData level, MainSelectPanel panel)
     {
-        grid = panel;
+        this.panel = panel;
         levelData = level;
         SetState();
         SelectItem(false);
@@ -48,6 +48,6 @@ public class MainSelectLevelItem : MonoBehaviour, IPointerClickHandler
         // The first click selects the item; a second click on the same item opens the level
         // through the panel's setter.
         if (isOn)
-            grid.CurLevelItem = this;
+            panel.CurLevelItem = this;
     }
 }

@@ -59,12 +59,12 @@ public class OverNode : Node
         anim.Play();
     }
 
-    private void ShowBtn(bool bo)
+    private void ShowBtn(bool isShow)
     {
-        resetBtn.gameObject.SetActive(bo);
-        homeBtn.gameObject.SetActive(bo);
+        resetBtn.gameObject.SetActive(isShow);
+        homeBtn.gameObject.SetActive(isShow);
         // Next is never shown after a failed level.
-        nextBtn.gameObject.SetActive(bo && isPass);
+        nextBtn.gameObject.SetActive(isShow && isPass);
     }
 
     void NextLevel()
