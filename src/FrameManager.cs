@@ -66,7 +66,7 @@ public class FrameManager : MonoBehaviour
     {      
         Vector2 screenSize = GetComponent<CanvasScaler>().referenceResolution;
         float screenScale = screenSize.y / screenSize.x;
-        float currentScale = (Screen.height * 1f / Screen.width) * 1f;
+        float currentScale = Screen.height * 1f / Screen.width;
         GetComponent<CanvasScaler>().matchWidthOrHeight = currentScale > screenScale ? 0 : 1;
         if (currentScale > screenScale)
         {
@@ -90,7 +90,7 @@ public class FrameManager : MonoBehaviour
         if (frame != null)
         {
             DestroyCurrentFrame();
-            if (frame as LevelFrame )
+            if (frame is LevelFrame)
             {
                 CurrentFrame = (LevelFrame)frame;
                 GoogleMobileAdsMgr.Instance.BannerViewShow();
@@ -100,7 +100,7 @@ public class FrameManager : MonoBehaviour
                     GoogleMobileAdsMgr.Instance.InterstitialAdsShow();
                 }
             }
-            if(!isLevel && frame as MainFrame)
+            if(!isLevel && frame is MainFrame)
             {
                 MainFrame = frame;
                 GoogleMobileAdsMgr.Instance.BannerViewHide();
@@ -169,7 +169,7 @@ public class FrameManager : MonoBehaviour
         {
             return null;
         }
-        Frame frame = GetComponentInChildren<Frame>(true);
+        Frame frame;
         string framePath = (isLevel ? "Levels/": string.Empty) + frameName;
         GameObject frameObject = ResourcesManager.Instance.GetGameObject("Frames/" + framePath, frameName);
         if (frameObject)
@@ -177,7 +177,7 @@ public class FrameManager : MonoBehaviour
             UIUtils.AttachAndReset(frameObject, this.transform);
             frame = frameObject.GetComponent<Frame>();
             frame.Init();
-            if(frame as LevelFrame)
+            if(frame is LevelFrame)
             {
                 GameController.Instance.CurLevel = (frame as LevelFrame).GetLevel();
             }

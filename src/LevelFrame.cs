@@ -113,8 +113,8 @@ public class LevelFrame : Frame
         {
             index = moveList.Count - 1;
         }
-        MenuFrame.Instance.moveBtnPanel.leftBtn.SetActive(index == 0 ? false : true);
-        MenuFrame.Instance.moveBtnPanel.rightBtn.SetActive(index == (moveList.Count - 1) ? false : true);
+        MenuFrame.Instance.moveBtnPanel.leftBtn.SetActive(index != 0);
+        MenuFrame.Instance.moveBtnPanel.rightBtn.SetActive(index != moveList.Count - 1);
 
         return index;
     }

@@ -68,20 +68,20 @@ public class Level_10 : LevelFrame {
     /// </summary>
     void MoveMapEndCall()
     {
-        car0.SetActive((mapShowNum == 1));
-        car1.SetActive((mapShowNum == 2));
-        car2.SetActive((mapShowNum == 1 || mapShowNum == 2));
+        car0.SetActive(mapShowNum == 1);
+        car1.SetActive(mapShowNum == 2);
+        car2.SetActive(mapShowNum == 1 || mapShowNum == 2);
         mapShowNum++;
     }
 
     void MoveMap1EndCall()
     {
-        car3.SetActive((mapShowNum1 == 0 || mapShowNum1 == 2));
-        car4.SetActive((mapShowNum1 == 0 || mapShowNum1 == 1));
-        car5.SetActive((mapShowNum1 == 2));
+        car3.SetActive(mapShowNum1 == 0 || mapShowNum1 == 2);
+        car4.SetActive(mapShowNum1 == 0 || mapShowNum1 == 1);
+        car5.SetActive(mapShowNum1 == 2);
         // dyMove runs only if moveMap has finished enough cycles for mapShowNum to be exactly 4
         // when moveMap1 ends; any other count stops it.
-        dyMove.isPlaying = (mapShowNum == 4);
+        dyMove.isPlaying = mapShowNum == 4;
         mapShowNum1++;
     }
 	/// <summary>

@@ -68,7 +68,7 @@ public class Level_8 : LevelFrame
 		// the fail animation plays.
 		if (!mianmo.activeSelf || !mupen.activeSelf) {
 			gz_gxAnim.PlayAnim();
-		}else if(mupen.activeSelf && mianmo.activeSelf){
+		}else{
 			gz_sqAnim.PlayAnim();
 		}
 

@@ -90,6 +90,6 @@ public class MainFrame : Frame
     {
         audioBtn.gameObject.SetActive(isShow);
         startBtn.gameObject.SetActive(isShow);
-        dianZanBtn.gameObject.SetActive(isShow);
+        dianZanBtn.SetActive(isShow);
     }
 }

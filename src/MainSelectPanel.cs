@@ -124,15 +124,15 @@ public class MainSelectPanel : MonoBehaviour
         // A language other than jp, ch or en leaves the label unchanged.
         if (GameController.Instance.gameLanguage == "jp")
         {
-            tabText.text = string.Format("ページ" + curIndex);
+            tabText.text = "ページ" + curIndex;
         }
         else if (GameController.Instance.gameLanguage == "ch")
         {
-            tabText.text = string.Format("第" + curIndex + "页");
+            tabText.text = "第" + curIndex + "页";
         }
         else if (GameController.Instance.gameLanguage == "en")
         {
-            tabText.text = string.Format("page" + curIndex);
+            tabText.text = "page" + curIndex;
         }
     }
 

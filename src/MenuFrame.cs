@@ -156,7 +156,7 @@ public class MenuFrame : BehaviorWrapper
         var itemNew = goodsList.Find(p => p.GoodsData == null);
         if (itemNew == null)
         {
-            var goNew = GameObject.Instantiate(prefab.gameObject, grid) as GameObject;
+            var goNew = GameObject.Instantiate(prefab.gameObject, grid);
             // Names count up by the number of slots, e.g. the fourth slot is "Item3".
             goNew.name = "Item" + goodsList.Count;
             itemNew = GameTool.GetCom<MenuGoodsItem>(goNew);

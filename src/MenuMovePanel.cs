@@ -17,6 +17,6 @@ public class MenuMovePanel : MonoBehaviour
     public void ShowHide(bool isOn = true)
     {
         // Stays hidden for frames that cannot scroll, whatever isOn is.
-        gameObject.SetActive(isOn ? FrameManager.Instance.CurrentFrame.isMove : false);
+        gameObject.SetActive(isOn && FrameManager.Instance.CurrentFrame.isMove);
     }
 }

@@ -61,10 +61,10 @@ public class OverNode : Node
 
     private void ShowBtn(bool isShow)
     {
-        resetBtn.gameObject.SetActive(isShow);
-        homeBtn.gameObject.SetActive(isShow);
+        resetBtn.SetActive(isShow);
+        homeBtn.SetActive(isShow);
         // Next is never shown after a failed level.
-        nextBtn.gameObject.SetActive(isShow && isPass);
+        nextBtn.SetActive(isShow && isPass);
     }
 
     void NextLevel()
